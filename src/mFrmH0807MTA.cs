@@ -979,7 +979,7 @@ namespace H0807MTA
                         frm.txt店舗From.Focus();
                     }
                     else {
-                        frm.txt年月日From.Focus();
+                        frm.txt日付From.Focus();
                     }
                     break;
                 default: //　個別処理店舗の場合(処理店舗が99999以外の場合)
@@ -1393,10 +1393,9 @@ namespace H0807MTA
                 strData += ROW["MONTH"].ToString() + ",";
                 strData += ROW["YEAR"].ToString() + ",";
 
-                // Each row always gets two groups of three fields (purchases, returns, tax) when
-                // multiple rates are on, padded with zeros for a missing rate or a missing row, so
-                // every line has the same field count. Note the header omits a group whose rate is
-                // 0 while the rows still pad it.
+                // Each row gets a group of three fields (purchases, returns, tax) for each rate the
+                // heading has, padded with zeros for a missing row, so every line matches the
+                // heading's field count.
                 if (ModH0807MTAA_Main.gintMultipleTax == 1) {
                     tenpo = Conversions.ToInteger(ROW["TENPO"]);
                     siire = Conversions.ToInteger(ROW["SIIRECD"]);
@@ -1411,9 +1410,6 @@ namespace H0807MTA
                             strData += "0,0,0,";
                         }
                     }
-                    else {
-                        strData += "0,0,0,";
-                    }
                     if (ModH0807MTAA_Main.gintTaxRate2 > 0) {
                         dr = ModH0807MTAA_Main.gdtbTaxDataTable.Rows.Find(new object[] { tenpo, siire, ModH0807MTAA_Main.gintTaxRate2 });
                         if (dr != null) {
@@ -1424,9 +1420,6 @@ namespace H0807MTA
                         else {
                             strData += "0,0,0,";
                         }
-                    }
-                    else {
-                        strData += "0,0,0,";
                     }
                 }
 
@@ -1963,7 +1956,7 @@ namespace H0807MTA
         private bool FncKAURKAN_Set()
         {
             // All range inserts run in one transaction committed only when every supplier
-            // succeeds; on failure it is neither committed nor rolled back here.
+            // succeeds; on failure it is rolled back.
             bool blnRT = true;
             var frm = ModH0807MTAA_Main.gFrm買掛売掛明細;
             frm.gobjCommDB = ModH0807MTAA_Main.gobjCommDB;
@@ -1980,6 +1973,9 @@ namespace H0807MTA
 
             if (blnRT) {
                 frm.mtrnOracle.Commit();
+            }
+            else {
+                frm.mtrnOracle.Rollback();
             }
             frm = null;
             return blnRT;
@@ -2758,7 +2754,7 @@ namespace H0807MTA
                 // For the first slot the start comes from the last nonzero slot of the previous
                 // month, found by searching slots 6 down to 1. A closing day of 99 lands on the
                 // first of this month, and any other day lands one day past it. Example: May with
-                // previous closing day 20 starts on 20240521.
+                // previous closing day 20 starts on 20240421.
                 for (intCnt = 6; intCnt >= 1; intCnt += -1) {
                     if (ModH0807MTAA_Main.gobjSiire.mintSime_date[intCnt] != 0) {
                         intNo = intCnt;
