@@ -16,6 +16,6 @@ bash stubs/printer.sh
 out=${ARTIFACTS:-$PWD/artifacts}
 dotnet build tests/H0807MTA.Tests.csproj --artifacts-path "$out" -nologo -v q
 bin="$out/bin/H0807MTA.Tests/debug"
-cp "$(dotnet nuget locals global-packages -l | sed 's/^[^/]*//')"/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe* "$bin/"
+cp "$(dotnet nuget locals global-packages -l | sed 's/^[^/]*//')"/xunit.runner.console/2.9.3/tools/net472/* "$bin/"
 cd "$bin"
 MONO_IOMAP=all xvfb-run -a mono xunit.console.exe H0807MTA.Tests.dll -noshadow "$@"

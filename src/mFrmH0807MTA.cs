@@ -444,6 +444,8 @@ namespace H0807MTA
 
             f.ShowDialog();
 
+            // Mono ignores Close on a disabled form, so the hidden host is enabled to end.
+            Enabled = true;
             Close();
             f = null;
         }

@@ -4,6 +4,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using H0807MTA;
 using Mono.Data.Sqlite;
+using Xunit;
+
+// The tests share one database, one settings file and the program's static state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace H0807MTA.Tests
 {

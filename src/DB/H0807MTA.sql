@@ -1,0 +1,119 @@
+-- H0807MTA 買掛管理表: schema of the SQLite stand-in database, with the message rows and the
+-- consumption-tax rates. Dates are yyyymmdd integers. Company, store, supplier, system,
+-- setting and slip rows are the user's own.
+
+-- メッセージ
+CREATE TABLE MSGMF (
+    MSGNO INTEGER NOT NULL PRIMARY KEY,
+    MSG   TEXT    NOT NULL DEFAULT ''
+);
+
+-- システム（期首月・締日）
+CREATE TABLE SYSTM (
+    KAISYA INTEGER NOT NULL PRIMARY KEY,
+    HAJIME INTEGER NOT NULL DEFAULT 0,
+    SIME   INTEGER NOT NULL DEFAULT 0
+);
+
+-- 名称・設定
+CREATE TABLE SNAME (
+    KAISYA INTEGER NOT NULL,
+    MAIN   INTEGER NOT NULL,
+    SUB    INTEGER NOT NULL,
+    VALUE1 NUMERIC NOT NULL DEFAULT 0,
+    PRIMARY KEY (KAISYA, MAIN, SUB)
+);
+
+-- 店舗
+CREATE TABLE TENPO (
+    KAISYA INTEGER NOT NULL,
+    CD     INTEGER NOT NULL,
+    NM     TEXT    NOT NULL DEFAULT '',
+    PRIMARY KEY (KAISYA, CD)
+);
+
+-- 仕入先（TAXKUBN 税区分, TAXCOMP 税計算, SIME1..6 締日）
+CREATE TABLE SIIRE (
+    KAISYA  INTEGER NOT NULL,
+    CD      INTEGER NOT NULL,
+    NM      TEXT    NOT NULL DEFAULT '',
+    KANA    TEXT    NOT NULL DEFAULT '',
+    TAXKUBN INTEGER NOT NULL DEFAULT 0,
+    TAXCOMP INTEGER NOT NULL DEFAULT 0,
+    SIME1   INTEGER NOT NULL DEFAULT 0,
+    SIME2   INTEGER NOT NULL DEFAULT 0,
+    SIME3   INTEGER NOT NULL DEFAULT 0,
+    SIME4   INTEGER NOT NULL DEFAULT 0,
+    SIME5   INTEGER NOT NULL DEFAULT 0,
+    SIME6   INTEGER NOT NULL DEFAULT 0,
+    PRIMARY KEY (KAISYA, CD)
+);
+
+-- 消費税率（税番号ごと、DATE_S から適用）
+CREATE TABLE TAXMF (
+    TAXNO  INTEGER NOT NULL,
+    DATE_S INTEGER NOT NULL,
+    RITU   NUMERIC NOT NULL DEFAULT 0,
+    PRIMARY KEY (TAXNO, DATE_S)
+);
+
+-- 仕入伝票（KUBN 1 掛仕入, 2 掛返品（金額はマイナス）, 3 現金仕入, 4 現金返品, 5 支払）
+CREATE TABLE SITZT (
+    KAISYA  INTEGER NOT NULL,
+    TENPO   INTEGER NOT NULL,
+    DENNO   INTEGER NOT NULL,
+    DATE    INTEGER NOT NULL DEFAULT 0,
+    SIIRE   INTEGER NOT NULL DEFAULT 0,
+    KUBN    INTEGER NOT NULL DEFAULT 0,
+    KINGAKU NUMERIC NOT NULL DEFAULT 0,
+    TAX     NUMERIC NOT NULL DEFAULT 0,
+    PRIMARY KEY (KAISYA, TENPO, DENNO)
+);
+
+-- 仕入伝票明細
+CREATE TABLE SITZM (
+    KAISYA  INTEGER NOT NULL,
+    TENPO   INTEGER NOT NULL,
+    DENNO   INTEGER NOT NULL,
+    GYO     INTEGER NOT NULL,
+    KINGAKU NUMERIC NOT NULL DEFAULT 0,
+    TAX     NUMERIC NOT NULL DEFAULT 0,
+    TAXNO   INTEGER NOT NULL DEFAULT 0,
+    TAXRATE NUMERIC NOT NULL DEFAULT 0,
+    PRIMARY KEY (KAISYA, TENPO, DENNO, GYO)
+);
+
+-- 買掛売掛管理ワーク（端末ごと）
+CREATE TABLE KAURKAN (
+    TENPO   INTEGER NOT NULL,
+    TANMATU INTEGER NOT NULL,
+    SIIRE   INTEGER NOT NULL,
+    TENPO_S INTEGER NOT NULL DEFAULT 0,
+    TENPO_E INTEGER NOT NULL DEFAULT 0,
+    DATE_S  INTEGER NOT NULL DEFAULT 0,
+    DATE_E  INTEGER NOT NULL DEFAULT 0,
+    PRIMARY KEY (TENPO, TANMATU, SIIRE)
+);
+
+INSERT INTO MSGMF (MSGNO, MSG) VALUES
+    (15, 'データが１件もありません。'),
+    (17, 'プリント店舗を選択してください。'),
+    (20, 'ファイルの書込みに失敗しました。'),
+    (21, 'ファイルの拡張子が正しくありません。'),
+    (22, 'ＰＤＦ出力を中止しました。'),
+    (23, 'ＣＳＶ書出しを中止しました。'),
+    (24, '印刷中です。'),
+    (25, '印刷が終了しました。'),
+    (26, 'ＣＳＶ書出し中です。'),
+    (27, 'ＣＳＶ書出しが終了しました。'),
+    (28, 'ＰＤＦ出力中です。'),
+    (29, 'ＰＤＦ出力が終了しました。'),
+    (37, 'データを抽出しています。'),
+    (90, '画面定義ファイルが読み込めません。');
+
+INSERT INTO TAXMF (TAXNO, DATE_S, RITU) VALUES
+    (1, 19890401, 3),
+    (1, 19970401, 5),
+    (1, 20140401, 8),
+    (1, 20191001, 10),
+    (2, 20191001, 8);
