@@ -61,8 +61,7 @@ namespace H0807MTA
             Controls.Add(pnl);
             CancelButton = btn閉じる;
 
-            mobjDoc.DocumentName = ModH0807MTAA_Main.gstrPGMID;
-            //Mono のプレビューは用紙を縦でしか描かないので、A4 縦に収める
+            //用紙は既定（A4）の縦のまま：Mono のプレビューは横置きを描かない
             mobjDoc.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
             mobjDoc.BeginPrint += mobjDoc_BeginPrint;
             mobjDoc.PrintPage += mobjDoc_PrintPage;
@@ -104,24 +103,21 @@ namespace H0807MTA
             var ppc = new PreviewPrintController();
             mobjDoc.PrintController = ppc;
             mobjDoc.Print();
-            var streams = new List<System.IO.MemoryStream>();
             using (var pdf = new PdfDocument()) {
                 foreach (PreviewPageInfo info in ppc.GetPreviewPageInfo()) {
-                    var ms = new System.IO.MemoryStream();
-                    streams.Add(ms);
-                    info.Image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                    ms.Position = 0;
                     PdfPage page = pdf.AddPage();
                     //PhysicalSize は 1/100 インチ
                     page.Width = XUnit.FromPoint(info.PhysicalSize.Width * 0.72);
                     page.Height = XUnit.FromPoint(info.PhysicalSize.Height * 0.72);
+                    using (var ms = new System.IO.MemoryStream())
                     using (XGraphics gfx = XGraphics.FromPdfPage(page)) {
+                        info.Image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        ms.Position = 0;
                         gfx.DrawImage(XImage.FromStream(ms), 0, 0, page.Width.Point, page.Height.Point);
                     }
                 }
                 pdf.Save(strFile);
             }
-            streams.ForEach(ms => ms.Dispose());
         }
 
         private void mobjDoc_BeginPrint(object sender, PrintEventArgs e)
