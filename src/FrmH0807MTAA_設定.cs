@@ -17,7 +17,7 @@ namespace H0807MTA
         {
             Text = "プリンター設定";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = false;
             MinimizeBox = false;
             ClientSize = new Size(360, 240);

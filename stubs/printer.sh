@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Stand-in for a real printer: a CUPS queue "PDF" (Debian's printer-driver-cups-pdf) that writes
-# each printed job as a PDF file into the printing user's ~/PDF (root: /root/PDF).
+# each printed job as a PDF file into the printing user's ~/PDF (for root, root's own ~/PDF).
 # Idempotent; run as root. Needs: apt-get install cups cups-bsd printer-driver-cups-pdf
 set -euo pipefail
 
