@@ -1,4 +1,4 @@
-using System;
+using System.Data;
 using Microsoft.VisualBasic.CompilerServices;
 using Oracle.DataAccess.Client;
 
@@ -22,15 +22,11 @@ namespace clsSNAME
         // mudtSNAME[0] の会社・主・副の VALUE1 を取る
         public bool fncその他名_get()
         {
-            using (var cmd = new OracleCommand("SELECT VALUE1 FROM SNAME WHERE KAISYA = :KAISYA AND MAIN = :MAIN AND SUB = :SUB", mcnnMate)) {
-                cmd.Parameters.Add("KAISYA", mudtSNAME[0].mintKAISYA);
-                cmd.Parameters.Add("MAIN", mudtSNAME[0].mintMAIN);
-                cmd.Parameters.Add("SUB", mudtSNAME[0].mlngSUB);
-                object obj = cmd.ExecuteScalar();
-                if (obj == null || obj == DBNull.Value) return false;
-                mudtSNAME[0].mdecVALUE1 = Conversions.ToDecimal(obj);
-                return true;
-            }
+            DataTable dtb = cls共通.mclsCommDB.FncSelect(mcnnMate, "SELECT VALUE1 FROM SNAME WHERE KAISYA = :KAISYA AND MAIN = :MAIN AND SUB = :SUB",
+                new OracleParameter("KAISYA", mudtSNAME[0].mintKAISYA), new OracleParameter("MAIN", mudtSNAME[0].mintMAIN), new OracleParameter("SUB", mudtSNAME[0].mlngSUB));
+            if (dtb.Rows.Count == 0) return false;
+            mudtSNAME[0].mdecVALUE1 = Conversions.ToDecimal(dtb.Rows[0]["VALUE1"]);
+            return true;
         }
     }
 }

@@ -21,13 +21,10 @@ namespace clsTAXMF
         // その日に有効な税番号の率（なければ null）
         public TaxInfo GetTaxInfo(int intTaxNo, int intDate)
         {
-            using (var cmd = new OracleCommand("SELECT RITU FROM TAXMF WHERE TAXNO = :TAXNO AND DATE_S <= :TAXDATE ORDER BY DATE_S DESC", mcnnMate)) {
-                cmd.Parameters.Add("TAXNO", intTaxNo);
-                cmd.Parameters.Add("TAXDATE", intDate);
-                object obj = cmd.ExecuteScalar();
-                if (obj == null || obj == DBNull.Value) return null;
-                return new TaxInfo { TAXNO = intTaxNo, RITU = Conversions.ToDecimal(obj) };
-            }
+            DataTable dtb = cls共通.mclsCommDB.FncSelect(mcnnMate, "SELECT RITU FROM TAXMF WHERE TAXNO = :TAXNO AND DATE_S <= :TAXDATE ORDER BY DATE_S DESC",
+                new OracleParameter("TAXNO", intTaxNo), new OracleParameter("TAXDATE", intDate));
+            if (dtb.Rows.Count == 0) return null;
+            return new TaxInfo { TAXNO = intTaxNo, RITU = Conversions.ToDecimal(dtb.Rows[0]["RITU"]) };
         }
 
         // その日に有効な率を税番号ごとに

@@ -99,14 +99,11 @@ namespace cls共通
         // 範囲内で最初のメッセージを mstrMsg_1 へ
         public bool FncGET_MSG(int intFrom, int intTo)
         {
-            using (var cmd = new OracleCommand("SELECT MSG FROM MSGMF WHERE MSGNO BETWEEN :MSGFROM AND :MSGTO ORDER BY MSGNO", mcnnMate)) {
-                cmd.Parameters.Add("MSGFROM", intFrom);
-                cmd.Parameters.Add("MSGTO", intTo);
-                object obj = cmd.ExecuteScalar();
-                if (obj == null || obj == DBNull.Value) return false;
-                mstrMsg_1 = obj.ToString();
-                return true;
-            }
+            DataTable dtb = FncSelect(mcnnMate, "SELECT MSG FROM MSGMF WHERE MSGNO BETWEEN :MSGFROM AND :MSGTO ORDER BY MSGNO",
+                new OracleParameter("MSGFROM", intFrom), new OracleParameter("MSGTO", intTo));
+            if (dtb.Rows.Count == 0) return false;
+            mstrMsg_1 = dtb.Rows[0]["MSG"].ToString();
+            return true;
         }
 
         // 保存先を選ばせる（0 選択 1 拡張子違い 2 取消 9 エラー）
