@@ -11,7 +11,7 @@ namespace H0807MTA.Tests
     {
         // 会社 1（期首 4 月、月末締め）、店舗 1・2、仕入先 101（税区分 1、月末締め）、102（税区分 0・四捨五入、
         // 20 日締め）、103（４月に仕入・支払済み）。伝票区分 1 掛仕入 2 掛返品 3 現金仕入 4 現金返品 5 支払。
-        const string Data =
+        internal const string Data =
             "INSERT INTO SYSTM VALUES (1, 4, 99);" +
             "INSERT INTO TENPO (KAISYA, CD, NM) VALUES (1, 1, '本店'), (1, 2, '支店');" +
             "INSERT INTO SIIRE (KAISYA, CD, NM, KANA, TAXKUBN, TAXCOMP, SIME1) VALUES" +

@@ -58,14 +58,15 @@ namespace H0807MTA.Tests
             });
         }
 
-        // Setting 999/248: 1 locks both store boxes to this terminal's store, 3 hides the To box.
+        // Setting 999/248: 1 locks both store boxes to this terminal's store, 3 hides the To box;
+        // in mode 3 another store chosen is the whole range, so its suppliers are found.
         [Theory]
         [InlineData(1)]
         [InlineData(3)]
         public void StoreMode(int intMode)
         {
             TestHost.NewDatabase();
-            TestHost.Sql("INSERT INTO SNAME(KAISYA, MAIN, SUB, VALUE1) VALUES (1, 999, 248, " + intMode + ")");
+            TestHost.Sql(LedgerTests.Data + "INSERT INTO SNAME(KAISYA, MAIN, SUB, VALUE1) VALUES (1, 999, 248, " + intMode + ")");
             TestHost.Run(f => {
                 Assert.Equal("1", f.txt店舗From.Text);
                 Assert.Equal("1", f.txt店舗To.Text);
@@ -73,6 +74,17 @@ namespace H0807MTA.Tests
                 Assert.Equal(intMode == 3, f.txt店舗From.Enabled);
                 Assert.Equal(intMode == 1, f.txt店舗To.Visible);
                 Assert.Equal(intMode == 1, f.lbl店舗から.Visible);
+                if (intMode == 3) {
+                    f.txt店舗From.Text = "2";
+                    f.txt年月From.Text = "2024/05";
+                    f.txt日付From.Text = "2024/05/01";
+                    f.txt日付To.Text = "2024/05/31";
+                    f.chk1_1.Checked = true;
+                    Assert.Equal("2", f.txt店舗To.Text);
+                    Assert.True((bool)TestHost.Call(TestHost.Host, "Fnc実行条件チェック"));
+                    TestHost.Call(TestHost.Host, "sub問合せ実行処理");
+                    Assert.NotNull(ModH0807MTAA_Main.gdtbMain.Rows.Find(new object[] { 2, 101 }));
+                }
             });
         }
 
