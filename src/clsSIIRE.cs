@@ -24,6 +24,7 @@ namespace clsSIIRE
         public int mintKAISYA;
         public int mintCD;
         public string mstrSIIRE_Name;
+        public string mstrSIIRE_Kana;
         public int[] mintSime_date = new int[7];
 
         public void sub_Clear_All()
@@ -46,13 +47,14 @@ namespace clsSIIRE
             return true;
         }
 
-        // mintKAISYA・mintCD の名称を mstrSIIRE_Name へ
+        // mintKAISYA・mintCD の名称を mstrSIIRE_Name、カナを mstrSIIRE_Kana へ
         public bool fncSIIRE_Check()
         {
-            DataTable dtb = cls共通.mclsCommDB.FncSelect(mcnnMate, "SELECT NM FROM SIIRE WHERE KAISYA = :KAISYA AND CD = :CD",
+            DataTable dtb = cls共通.mclsCommDB.FncSelect(mcnnMate, "SELECT NM, KANA FROM SIIRE WHERE KAISYA = :KAISYA AND CD = :CD",
                 new OracleParameter("KAISYA", mintKAISYA), new OracleParameter("CD", mintCD));
             if (dtb.Rows.Count == 0) return false;
             mstrSIIRE_Name = dtb.Rows[0]["NM"].ToString();
+            mstrSIIRE_Kana = dtb.Rows[0]["KANA"].ToString();
             return true;
         }
 

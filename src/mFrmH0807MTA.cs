@@ -1641,7 +1641,7 @@ namespace H0807MTA
             clsSIIRE.mintKAISYA = ModH0807MTAA_Main.gintIni会社;
             clsSIIRE.mintCD = Conversions.ToInteger(Row["GSIIRE"]);
             if (clsSIIRE.fncSIIRE_Check()) {
-                rowNew["SIIRENM"] = clsSIIRE.mstrSIIRE_Name;
+                rowNew["SIIRENM"] = ModH0807MTAA_Main.gintNameGet == 0 ? clsSIIRE.mstrSIIRE_Name : clsSIIRE.mstrSIIRE_Kana;
             }
             else {
                 rowNew["SIIRENM"] = "";
@@ -1761,7 +1761,7 @@ namespace H0807MTA
             clsSIIRE.mintKAISYA = ModH0807MTAA_Main.gintIni会社;
             clsSIIRE.mintCD = Conversions.ToInteger(Row["GSIIRE"]);
             if (clsSIIRE.fncSIIRE_Check()) {
-                rowNew["SIIRENM"] = clsSIIRE.mstrSIIRE_Name;
+                rowNew["SIIRENM"] = ModH0807MTAA_Main.gintNameGet == 0 ? clsSIIRE.mstrSIIRE_Name : clsSIIRE.mstrSIIRE_Kana;
             }
             else {
                 rowNew["SIIRENM"] = "";
