@@ -42,7 +42,7 @@ namespace H0807MTA
         public static int gintIni端末;
         public static string gstrIni端末名称;
         public static long glngIni担当者;
-        public static int gintInt複数起動;
+        public static int gintIni複数起動;
         public static string gstrIniオラクル;
         public static string gstrIniCSV_READ_PATH;
         public static string gstrIniCSV_READ_PATHLast;

@@ -245,7 +245,7 @@ namespace H0807MTA
             ModH0807MTAA_Main.gintIni端末 = Conversions.ToInteger(ModH0807MTAA_Main.gobjCommDB.Xml初期設定.Xml端末);
             ModH0807MTAA_Main.gstrIni端末名称 = ModH0807MTAA_Main.gobjCommDB.Xml初期設定.Xml端末名称;
             ModH0807MTAA_Main.glngIni担当者 = Conversions.ToLong(ModH0807MTAA_Main.gobjCommDB.Xml初期設定.Xml担当者);
-            ModH0807MTAA_Main.gintInt複数起動 = Conversions.ToInteger(ModH0807MTAA_Main.gobjCommDB.Xml初期設定.Xml複数起動);
+            ModH0807MTAA_Main.gintIni複数起動 = Conversions.ToInteger(ModH0807MTAA_Main.gobjCommDB.Xml初期設定.Xml複数起動);
             ModH0807MTAA_Main.gstrIniオラクル = ModH0807MTAA_Main.gobjCommDB.Xml初期設定.Xmlオラクル;
 
             ModH0807MTAA_Main.gstrIniCSV_READ_PATH = ModH0807MTAA_Main.gobjCommDB.Xml初期設定.XmlCSV_READ_PATH;
@@ -654,19 +654,19 @@ namespace H0807MTA
             for (int strDataI = 0, loopTo = strData.GetUpperBound(0); strDataI <= loopTo; strDataI++) {
                 switch (strDataI) {
                     case 0:
-                        ModH0807MTAA_Main.gudtCommandData[1].mstrConnand = strData[0];
+                        ModH0807MTAA_Main.gudtCommandData[1].mstrCommand = strData[0];
                         break;
                     case 1:
-                        ModH0807MTAA_Main.gudtCommandData[2].mstrConnand = strData[1];
+                        ModH0807MTAA_Main.gudtCommandData[2].mstrCommand = strData[1];
                         break;
                     case 2:
-                        ModH0807MTAA_Main.gudtCommandData[3].mstrConnand = strData[2];
+                        ModH0807MTAA_Main.gudtCommandData[3].mstrCommand = strData[2];
                         break;
                     case 3:
-                        ModH0807MTAA_Main.gudtCommandData[4].mstrConnand = strData[3];
+                        ModH0807MTAA_Main.gudtCommandData[4].mstrCommand = strData[3];
                         break;
                     case 4:
-                        ModH0807MTAA_Main.gudtCommandData[5].mstrConnand = strData[4];
+                        ModH0807MTAA_Main.gudtCommandData[5].mstrCommand = strData[4];
                         break;
                 }
             }
@@ -1539,13 +1539,12 @@ namespace H0807MTA
             bool blnSiireExist = false;
             // 仕入先名情報を取得
             string strSiiretekiyo = string.Empty;
-            var f = Conversions.ToInteger(Row["GSIIRE"]);
-            strSiiretekiyo = "";
+            var intSiire = Conversions.ToInteger(Row["GSIIRE"]);
             // The supplier name is first taken from the list built by the condition check, as name
             // or kana depending on the name setting read at load. Only a supplier not on that list
             // is looked up in the database.
             foreach (var item in ModH0807MTAA_Main.gSiire_Item) {
-                if (f == item.intSiire) {
+                if (intSiire == item.intSiire) {
                     if (ModH0807MTAA_Main.gintNameGet == 0) {
                         strSiiretekiyo = item.strNM;
                     }
@@ -1791,7 +1790,7 @@ namespace H0807MTA
         /// </summary>
         private void sub問合せ実行処理()
         {
-            string SQLFlip;
+            string strSort;
             mintStepCo = 1;
             ModH0807MTAA_Main.gblnOrderByCD = true;
             if (ModH0807MTAA_Main.gudtラジオボックス項目Data[1].mintFlag == 1) {
@@ -1893,10 +1892,10 @@ namespace H0807MTA
             if (ModH0807MTAA_Main.gblnOrderByCD) {
                 // Store always sorts first so the all-store rows (99999) come after every single
                 // store.
-                SQLFlip = "TENPO , SIIRECD  ";
+                strSort = "TENPO , SIIRECD  ";
             }
             else {
-                SQLFlip = "TENPO , SIIRENM  ";
+                strSort = "TENPO , SIIRENM  ";
             }
 
             // Sorting is done by copying the rows in view order into a clone and replacing the
@@ -1904,7 +1903,7 @@ namespace H0807MTA
             // view.
             var dvTemp = ModH0807MTAA_Main.gdtbMain.DefaultView;
             var dtTemp = ModH0807MTAA_Main.gdtbMain.Clone();
-            dvTemp.Sort = SQLFlip;
+            dvTemp.Sort = strSort;
             foreach (System.Data.DataRowView dr in dvTemp) {
                 dtTemp.ImportRow(dr.Row);
             }
@@ -2417,9 +2416,9 @@ namespace H0807MTA
 
             switch (e) {
                 case C_F設定: //'All Sub 設定
-                    var frmSEt = new FrmH0807MTAA_設定();
-                    frmSEt.ShowDialog();
-                    frmSEt = null;
+                    var frmSet = new FrmH0807MTAA_設定();
+                    frmSet.ShowDialog();
+                    frmSet = null;
                     frm.CntFP.cntsubFP_Disp(1);
                     break;
                 case C_F終了: //'All Sub 終了
