@@ -183,7 +183,7 @@ namespace H0807MTA
             ModH0807MTAA_Main.gFrmプリント範囲 = null;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)] private void mFrmH0807MTA_Load(object sender, System.EventArgs e)
+        private void mFrmH0807MTA_Load(object sender, System.EventArgs e)
         {
             //変数初期化
             ModH0807MTAA_Main.gstrVER = string.Concat("Ver ", ProductVersion);
@@ -334,15 +334,10 @@ namespace H0807MTA
 
             f.PblnRbn2_Date_Syori = false;
             f.mstr画面定義_File = mstr画面定義_File;
-            // Each array is created and then immediately replaced by the shared array, so the
-            // range form and this module work on the same instances.
-            f.gudtCommandData = new Frmプリント範囲.mFrmプリント範囲.Command項目[ModH0807MTAA_Main.gudtCommandData.Length + 1];
+            // The range form and this module work on the same arrays.
             f.gudtCommandData = ModH0807MTAA_Main.gudtCommandData;
-            f.gudtチェックボックス項目Data = new Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[ModH0807MTAA_Main.gudtチェックボックス項目Data.Length + 1];
             f.gudtチェックボックス項目Data = ModH0807MTAA_Main.gudtチェックボックス項目Data;
-            f.gudtラジオボックス項目Data = new Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[ModH0807MTAA_Main.gudtラジオボックス項目Data.Length + 1];
             f.gudtラジオボックス項目Data = ModH0807MTAA_Main.gudtラジオボックス項目Data;
-            f.gudt項目Data = new Frmプリント範囲.mFrmプリント範囲.項目[ModH0807MTAA_Main.gudt項目Data.Length + 1];
             f.gudt項目Data = ModH0807MTAA_Main.gudt項目Data;
 
             ModH0807MTAA_Main.gHeaderTitle = Strings.RTrim(ModH0807MTAA_Main.gudt項目Data[0].mstrMemo1);
@@ -994,16 +989,12 @@ namespace H0807MTA
 
         public void gFrmプリント範囲_TxtChg(int e)
         {
-            var frm = ModH0807MTAA_Main.gFrmプリント範囲;
-
             switch (e) {
                 case C_店舗F: //店舗From
                 case C_店舗T: //店舗To
                 case C_締日: //締日　締日変更
                     break;
             }
-
-            frm = null;
         }
 
         /// <summary>
@@ -1172,8 +1163,6 @@ namespace H0807MTA
         {
             if (mintBakGot_e != e) {
                 mintBakGot_e = e;
-                var frm = ModH0807MTAA_Main.gFrmプリント範囲;
-                frm = null;
             }
         }
 
@@ -1221,7 +1210,7 @@ namespace H0807MTA
                     index = 0;
                     // The rates are taken as of the end date on screen, so the columns follow the
                     // rates valid on that day, not those in force earlier in the range.
-                    var taxList = (System.Collections.Generic.IEnumerable<clsTAXMF.TaxInfo>)ModH0807MTAA_Main.gobjTaxMF.GetTaxInfoList(Conversions.ToInteger(Strings.Replace(ModH0807MTAA_Main.gFrmプリント範囲.txt日付To.Text, "/", "", 1, -1, CompareMethod.Binary)));
+                    var taxList = ModH0807MTAA_Main.gobjTaxMF.GetTaxInfoList(Conversions.ToInteger(Strings.Replace(ModH0807MTAA_Main.gFrmプリント範囲.txt日付To.Text, "/", "", 1, -1, CompareMethod.Binary)));
                     // Rates are sorted ascending and only the first two are kept, so the CSV has
                     // at most two per-rate column groups; a third rate in force on the end date is
                     // left out.
@@ -1940,7 +1929,7 @@ namespace H0807MTA
                 frm.CntFP.cntsubFP_Disp(6);
             }
 
-            if (((ModH0807MTAA_Main.gFrmプリント範囲.txt店舗From.Enabled))) {
+            if (ModH0807MTAA_Main.gFrmプリント範囲.txt店舗From.Enabled) {
                 ModH0807MTAA_Main.gFrmプリント範囲.txt店舗From.Focus();
                 ModH0807MTAA_Main.gFrmプリント範囲.txt店舗From.SelectAll();
             }
@@ -2518,10 +2507,7 @@ namespace H0807MTA
                         }
                         else {
                             //ＰＤＦ出力が中止されたお知らせ
-                            var clsCommDB = ModH0807MTAA_Main.gobjCommDB;
-            
                             frm.CntFP.mcntFPstrMsg = "";
-                            clsCommDB = null;
                             frm.CntFP.cntsubFP_Disp(5);
                         }
                     }
@@ -2645,8 +2631,7 @@ namespace H0807MTA
             intEndDate = Conversions.ToInteger(Strings.Replace(ModH0807MTAA_Main.gFrmプリント範囲.txt日付To.Text, "/", "", 1, -1, CompareMethod.Binary));
 
             intOptionFlag = -1;
-            int loopTo = (int)(intMax - 1);
-            for (intI = 0; intI <= loopTo; intI++) {
+            for (intI = 0; intI <= intMax - 1; intI++) {
                 ROW = ModH0807MTAA_Main.dtbSiire.Rows[intI];
                 // With closing day 0 every supplier in range is taken with the dates typed on
                 // screen. Otherwise a supplier is taken only if it has that closing day, and its
@@ -2656,7 +2641,7 @@ namespace H0807MTA
                     // The array grows by one per supplier kept; the first branch sizes by the loop
                     // index, which equals the kept count only because every supplier is kept in
                     // that branch.
-                    ModH0807MTAA_Main.gSiire_Item = (ModH0807MTAA_Main.Siiredata[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(ModH0807MTAA_Main.gSiire_Item, new ModH0807MTAA_Main.Siiredata[intI + 1]);
+                    Array.Resize(ref ModH0807MTAA_Main.gSiire_Item, intI + 1);
                     ModH0807MTAA_Main.gSiire_Item[intOptionFlag].intSiire = Conversions.ToInteger(ROW["SIIRE"]);
                     ModH0807MTAA_Main.gSiire_Item[intOptionFlag].intSime_DateS = intStartDate;
                     ModH0807MTAA_Main.gSiire_Item[intOptionFlag].intSime_DateE = intEndDate;
@@ -2689,7 +2674,7 @@ namespace H0807MTA
                     intctr = obj.Fnc締日のチェック(intSime);
                     if (intctr != 0) {
                         intOptionFlag = intOptionFlag + 1;
-                        ModH0807MTAA_Main.gSiire_Item = (ModH0807MTAA_Main.Siiredata[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(ModH0807MTAA_Main.gSiire_Item, new ModH0807MTAA_Main.Siiredata[intOptionFlag + 1]);
+                        Array.Resize(ref ModH0807MTAA_Main.gSiire_Item, intOptionFlag + 1);
                         ModH0807MTAA_Main.gSiire_Item[intOptionFlag].intSiire = Conversions.ToInteger(ROW["SIIRE"]);
                         sub範囲日付を取得する(intctr, intOptionFlag);
                         obj.mudtSIIRE[0].mintKAISYA = ModH0807MTAA_Main.gintIni会社;
@@ -2714,7 +2699,7 @@ namespace H0807MTA
             // The kept count drives the insert loop and the record counter; with no supplier kept
             // it is 0 and nothing is inserted.
             ModH0807MTAA_Main.gSiire_Max = intOptionFlag + 1;
-            mdecRec_Cnt = new decimal(ModH0807MTAA_Main.gSiire_Max);
+            mdecRec_Cnt = ModH0807MTAA_Main.gSiire_Max;
 
         }
         // 範囲の日付を取得
