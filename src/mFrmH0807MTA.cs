@@ -365,62 +365,61 @@ namespace H0807MTA
             //Footer
             f.CntFP.mcntFP_Init();
             f.CntFP.mcntFPintF_FUNC[0] = true;
-            f.CntFP.mcntFPintF_FUNC[1] = true;
-            f.CntFP.mcntFPstrL_NAME[1] = "F1";
-            f.CntFP.mcntFPstrB_NAME[1] = "終了";
-            f.CntFP.mcntFPcolBColor[1] = System.Drawing.Color.LightCoral;
-            f.CntFP.mcntFPcolFColor[1] = System.Drawing.Color.Black;
-            f.CntFP.mcntFPintF_FUNC[3] = false;
-            f.CntFP.mcntFPstrL_NAME[3] = "F3";
-            f.CntFP.mcntFPstrB_NAME[3] = "中止";
-            f.CntFP.mcntFPcolBColor[3] = System.Drawing.Color.LightPink;
-            f.CntFP.mcntFPcolFColor[3] = System.Drawing.Color.Red;
-            f.CntFP.mcntFPintF_FUNC[5] = true;
-            f.CntFP.mcntFPstrL_NAME[5] = "F5";
-            f.CntFP.mcntFPstrB_NAME[5] = "表示";
-            f.CntFP.mcntFPcolBColor[5] = ModH0807MTAA_Main.gcolB表示;
-            f.CntFP.mcntFPcolFColor[5] = ModH0807MTAA_Main.gcolF表示;
-            f.CntFP.mcntFPintF_FUNC[6] = true;
-            f.CntFP.mcntFPstrL_NAME[6] = "F6";
-            f.CntFP.mcntFPstrB_NAME[6] = "即印字";
-            f.CntFP.mcntFPcolBColor[6] = ModH0807MTAA_Main.gcolB即印字;
-            f.CntFP.mcntFPcolFColor[6] = ModH0807MTAA_Main.gcolF即印字;
-            f.CntFP.mcntFPintF_FUNC[7] = true;
-            f.CntFP.mcntFPstrL_NAME[7] = "F7";
-            f.CntFP.mcntFPstrB_NAME[7] = "ＰＤＦ";
-            f.CntFP.mcntFPcolBColor[7] = ModH0807MTAA_Main.gcolBＰＤＦ;
-            f.CntFP.mcntFPcolFColor[7] = ModH0807MTAA_Main.gcolFＰＤＦ;
-            f.CntFP.mcntFPintF_FUNC[8] = false;
-            f.CntFP.mcntFPstrL_NAME[8] = "F8";
-            f.CntFP.mcntFPstrB_NAME[8] = "ＣＳＶ";
-            f.CntFP.mcntFPcolBColor[8] = ModH0807MTAA_Main.gcolBＣＳＶ;
-            f.CntFP.mcntFPcolFColor[8] = ModH0807MTAA_Main.gcolFＣＳＶ;
+            f.CntFP.mcntFPintF_FUNC[C_F終了] = true;
+            f.CntFP.mcntFPstrL_NAME[C_F終了] = "F1";
+            f.CntFP.mcntFPstrB_NAME[C_F終了] = "終了";
+            f.CntFP.mcntFPcolBColor[C_F終了] = System.Drawing.Color.LightCoral;
+            f.CntFP.mcntFPcolFColor[C_F終了] = System.Drawing.Color.Black;
+            f.CntFP.mcntFPintF_FUNC[C_F中止] = false;
+            f.CntFP.mcntFPstrL_NAME[C_F中止] = "F3";
+            f.CntFP.mcntFPstrB_NAME[C_F中止] = "中止";
+            f.CntFP.mcntFPcolBColor[C_F中止] = System.Drawing.Color.LightPink;
+            f.CntFP.mcntFPcolFColor[C_F中止] = System.Drawing.Color.Red;
+            f.CntFP.mcntFPintF_FUNC[C_F印刷] = true;
+            f.CntFP.mcntFPstrL_NAME[C_F印刷] = "F5";
+            f.CntFP.mcntFPstrB_NAME[C_F印刷] = "表示";
+            f.CntFP.mcntFPcolBColor[C_F印刷] = ModH0807MTAA_Main.gcolB表示;
+            f.CntFP.mcntFPcolFColor[C_F印刷] = ModH0807MTAA_Main.gcolF表示;
+            f.CntFP.mcntFPintF_FUNC[C_F即印刷] = true;
+            f.CntFP.mcntFPstrL_NAME[C_F即印刷] = "F6";
+            f.CntFP.mcntFPstrB_NAME[C_F即印刷] = "即印字";
+            f.CntFP.mcntFPcolBColor[C_F即印刷] = ModH0807MTAA_Main.gcolB即印字;
+            f.CntFP.mcntFPcolFColor[C_F即印刷] = ModH0807MTAA_Main.gcolF即印字;
+            f.CntFP.mcntFPintF_FUNC[C_FＰＤＦ] = true;
+            f.CntFP.mcntFPstrL_NAME[C_FＰＤＦ] = "F7";
+            f.CntFP.mcntFPstrB_NAME[C_FＰＤＦ] = "ＰＤＦ";
+            f.CntFP.mcntFPcolBColor[C_FＰＤＦ] = ModH0807MTAA_Main.gcolBＰＤＦ;
+            f.CntFP.mcntFPcolFColor[C_FＰＤＦ] = ModH0807MTAA_Main.gcolFＰＤＦ;
+            f.CntFP.mcntFPintF_FUNC[C_FＣＳＶ] = false;
+            f.CntFP.mcntFPstrL_NAME[C_FＣＳＶ] = "F8";
+            f.CntFP.mcntFPstrB_NAME[C_FＣＳＶ] = "ＣＳＶ";
+            f.CntFP.mcntFPcolBColor[C_FＣＳＶ] = ModH0807MTAA_Main.gcolBＣＳＶ;
+            f.CntFP.mcntFPcolFColor[C_FＣＳＶ] = ModH0807MTAA_Main.gcolFＣＳＶ;
 
-            f.CntFP.mcntFPintF_FUNC[12] = false;
-            f.CntFP.mcntFPstrL_NAME[12] = "F12";
-            f.CntFP.mcntFPstrB_NAME[12] = "実行";
-            f.CntFP.mcntFPcolBColor[12] = System.Drawing.Color.White;
-            f.CntFP.mcntFPcolFColor[12] = System.Drawing.Color.Black;
+            f.CntFP.mcntFPintF_FUNC[C_F実行] = false;
+            f.CntFP.mcntFPstrL_NAME[C_F実行] = "F12";
+            f.CntFP.mcntFPstrB_NAME[C_F実行] = "実行";
+            f.CntFP.mcntFPcolBColor[C_F実行] = System.Drawing.Color.White;
+            f.CntFP.mcntFPcolFColor[C_F実行] = System.Drawing.Color.Black;
 
-            f.CntFP.mcntFPintF_FUNC[13] = false;
-            f.CntFP.mcntFPstrL_NAME[13] = "F1 ";
-            f.CntFP.mcntFPstrB_NAME[13] = "担当者";
-            f.CntFP.mcntFPcolBColor[13] = System.Drawing.Color.LightGray;
-            f.CntFP.mcntFPcolFColor[13] = System.Drawing.Color.Black;
+            f.CntFP.mcntFPintF_FUNC[C_F担当] = false;
+            f.CntFP.mcntFPstrL_NAME[C_F担当] = "F1 ";
+            f.CntFP.mcntFPstrB_NAME[C_F担当] = "担当者";
+            f.CntFP.mcntFPcolBColor[C_F担当] = System.Drawing.Color.LightGray;
+            f.CntFP.mcntFPcolFColor[C_F担当] = System.Drawing.Color.Black;
 
-            f.CntFP.mcntFPintF_FUNC[17] = false;
-            f.CntFP.mcntFPstrL_NAME[17] = "F5 ";
-            f.CntFP.mcntFPstrB_NAME[17] = "設定";
-            f.CntFP.mcntFPcolBColor[17] = System.Drawing.Color.LightGray;
-            f.CntFP.mcntFPcolFColor[17] = System.Drawing.Color.Black;
+            f.CntFP.mcntFPintF_FUNC[C_F設定] = false;
+            f.CntFP.mcntFPstrL_NAME[C_F設定] = "F5 ";
+            f.CntFP.mcntFPstrB_NAME[C_F設定] = "設定";
+            f.CntFP.mcntFPcolBColor[C_F設定] = System.Drawing.Color.LightGray;
+            f.CntFP.mcntFPcolFColor[C_F設定] = System.Drawing.Color.Black;
 
-            // Copies the key enabled flags from 1 through 24; the loop bound uses the class To
-            // constant only as a number.
-            for (intI = C_F終了; intI <= C_クラスT; intI++) {
+            // Copies the key enabled flags of F1 to F12 and Shift+F1 to Shift+F12 (1 through 24).
+            for (intI = C_F終了; intI <= 24; intI++) {
                 f.Fkey[intI] = f.CntFP.mcntFPintF_FUNC[intI];
             }
 
-            f.CntFP.cntsubFP_Disp((C_F終了));
+            f.CntFP.cntsubFP_Disp(1);
 
             f.mblnChk_Cancel = false;
             f.CntHP.mcntHP_NAME[8] = Strings.Format(ModH0807MTAA_Main.glngIni担当者, "00000");
@@ -1048,9 +1047,8 @@ namespace H0807MTA
                 frm.txt日付From.Visible = false;
                 frm.cbo日付From.Visible = false;
                 frm.txt日付To.Visible = true;
-                // The closing day is compared with the constant for the closing-day To field (28),
-                // so days 1 to 27 are used as they are.
-                if (intShimebi < C_レポートT) {
+                // Closing days 1 to 27 are used as they are.
+                if (intShimebi < 28) {
                     intDate = intYyyymm * 100 + intShimebi;
                     frm.txt日付To.Text = Strings.Format(intDate, "0000/00/00");
                 }
@@ -1782,17 +1780,17 @@ namespace H0807MTA
             string strSort;
             mintStepCo = 1;
             ModH0807MTAA_Main.gblnOrderByCD = true;
-            if (ModH0807MTAA_Main.gudtラジオボックス項目Data[1].mintFlag == 1) {
+            if (ModH0807MTAA_Main.gudtラジオボックス項目Data[C_ラジオ1].mintFlag == 1) {
                 ModH0807MTAA_Main.gblnOrderByCD = ModH0807MTAA_Main.gFrmプリント範囲.rbn1_1.Checked;
             }
 
             ModH0807MTAA_Main.gblnZanariOnly = true;
-            if (ModH0807MTAA_Main.gudtラジオボックス項目Data[2].mintFlag == 1) {
+            if (ModH0807MTAA_Main.gudtラジオボックス項目Data[C_ラジオ2].mintFlag == 1) {
                 ModH0807MTAA_Main.gblnZanariOnly = ModH0807MTAA_Main.gFrmプリント範囲.rbn2_1.Checked;
             }
 
             ModH0807MTAA_Main.gblnInvisibleItem = false;
-            if (ModH0807MTAA_Main.gudtチェックボックス項目Data[2].mintFlag == 1) {
+            if (ModH0807MTAA_Main.gudtチェックボックス項目Data[C_チェック2].mintFlag == 1) {
                 ModH0807MTAA_Main.gblnInvisibleItem = ModH0807MTAA_Main.gFrmプリント範囲.chk2_1.Checked;
             }
             
